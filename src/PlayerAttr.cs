@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PlayerAttr : MonoBehaviour
+{
+	public GamePlayer OwnerPlayer { get; set; }
+	
+	public PlayerAttrData AttrData { get; set; }
+}

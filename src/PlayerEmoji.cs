@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerEmoji : MonoBehaviour
+{
+	public GamePlayer GamePlayer { get; set; }
+}

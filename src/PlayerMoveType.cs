@@ -1,0 +1,5 @@
+public enum PlayerMoveType
+{
+	Idle,
+	Walk,
+}

@@ -1,0 +1,15 @@
+// Stand-in for Unity's engine (not Unity's code): a pair of floats.
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float	x;
+		public float	y;
+		
+		public Vector2( float x, float y )
+		{
+			this.x = x;
+			this.y = y;
+		}
+	}
+}
