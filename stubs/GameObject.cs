@@ -87,11 +87,8 @@ namespace UnityEngine
 			}
 			foreach( Transform child in m_Transform )
 			{
-				GameObject	childCopy = ( GameObject )child.gameObject.Clone();
-				childCopy.name = child.name;
-				childCopy.transform.SetParent( copy.m_Transform );
+				( ( GameObject )child.gameObject.Clone() ).transform.SetParent( copy.m_Transform );
 			}
-			copy.name = name + "(Clone)";
 			return ( copy );
 		}
 	}

@@ -28,7 +28,9 @@ namespace UnityEngine
 		
 		public static T Instantiate<T>( T original ) where T : Object
 		{
-			return ( ( T )original.Clone() );
+			T	copy = ( T )original.Clone();
+			copy.name = original.name + "(Clone)";
+			return ( copy );
 		}
 		
 		internal virtual void OnObjectDestroyed()
