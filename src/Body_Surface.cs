@@ -36,7 +36,7 @@ public class Body_Surface : BodyFigure
 	{
 		m_SurfaceBodyNodes.Clear();
 		List<SkinnedMeshRenderer>	clothBodyNodes = m_SurfaceBodyLoader.CloneClothes();
-		// Nodes with no material are neither kept nor destroyed here.
+		// Nodes with no material are destroyed.
 		for( ; clothBodyNodes.Count > 0; )
 		{
 			SkinnedMeshRenderer	node = clothBodyNodes[0];
@@ -66,6 +66,10 @@ public class Body_Surface : BodyFigure
 				{
 					UnityEngine.Object.Destroy( node.gameObject );
 				}
+			}
+			else
+			{
+				UnityEngine.Object.Destroy( node.gameObject );
 			}
 		}
 	}

@@ -225,7 +225,7 @@ public class GamePlayer : MonoBehaviour, IPointerClickHandler
 		
 		// Another player object sharing the main player's role id may have changed the main
 		// player's layer, so it is set back to Player.
-		if(MainPlayer != null && this.PlayerAttr.AttrData.RoleId == MainPlayer.PlayerAttr.AttrData.RoleId)
+		if(MainPlayer != null && this != MainPlayer && this.PlayerAttr.AttrData.RoleId == MainPlayer.PlayerAttr.AttrData.RoleId)
 		{
 			MainPlayer.SetGamePlayerLayer(EGameLayer.Player);
 		}

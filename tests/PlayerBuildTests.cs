@@ -68,6 +68,9 @@ public class PlayerBuildTests
 		TestGame.Run( player.CreatePlayerPhysic( EGameLayer.Player_UI ) );
 		Assert.Equal( ( int )EGameLayer.Player_UI, TestGame.Find<Renderer>( player, "coat" ).gameObject.layer );
 		Assert.Equal( ( int )EGameLayer.Player, TestGame.Find<Renderer>( mainPlayer, "coat" ).gameObject.layer );
+		// The main player itself keeps the layer it is built on.
+		TestGame.Run( mainPlayer.CreatePlayerPhysic( EGameLayer.Player_UI ) );
+		Assert.Equal( ( int )EGameLayer.Player_UI, TestGame.Find<Renderer>( mainPlayer, "coat" ).gameObject.layer );
 	}
 	
 	[Fact]
