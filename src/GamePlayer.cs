@@ -494,10 +494,7 @@ public class GamePlayer : MonoBehaviour, IPointerClickHandler
 	{
 		if( player != null )
 		{
-			GamePlayer	aPlayer = player;
-			// Clears only the local copy; the caller's reference is unchanged.
-			player = null;
-			UnityEngine.Object.Destroy( aPlayer.gameObject );
+			UnityEngine.Object.Destroy( player.gameObject );
 		}
 	}
 	
@@ -567,7 +564,7 @@ public class GamePlayer : MonoBehaviour, IPointerClickHandler
 	{
 		if( m_RoleTitle == null )
 		{
-			GameObject	playerTitle = ( GameObject )GameObject.Instantiate( CommonUI.Instance.PlayerTitle.gameObject as GameObject );
+			GameObject	playerTitle = GameObject.Instantiate( CommonUI.Instance.PlayerTitle.gameObject );
 			GlobalFunc.SetLayer( playerTitle, EGameLayer.Player_Title, true );
 			PlayerTitle playerTitleComponent = playerTitle.GetComponent<PlayerTitle>();
 			// Without a PlayerTitle component the clone stays in the scene with no parent and no
@@ -597,7 +594,7 @@ public class GamePlayer : MonoBehaviour, IPointerClickHandler
 	{
 		if(m_RoleEmoji == null)
 		{
-			GameObject playerEmoji = (GameObject)GameObject.Instantiate(CommonUI.Instance.PlayerEmoji);
+			GameObject playerEmoji = GameObject.Instantiate(CommonUI.Instance.PlayerEmoji);
 			GlobalFunc.SetLayer( playerEmoji, EGameLayer.Player_Title, true );
             playerEmoji.name = "PlayerEmoji";
 			playerEmoji.transform.SetParent(RolePivot.PlayerToCamH);
