@@ -284,7 +284,7 @@ public class GamePlayer : MonoBehaviour, IPointerClickHandler
 			
 			Quaternion tmpQuate = m_UIFaceCamera.transform.localRotation;
 			// Euler (180, 0, 180) flips the camera to face back toward the player's front.
-			tmpQuate.eulerAngles = new Vector3(180f,00,180f);
+			tmpQuate.eulerAngles = new Vector3(180f,0,180f);
 
 			// 设置相机物体
            
@@ -304,8 +304,7 @@ public class GamePlayer : MonoBehaviour, IPointerClickHandler
 			
 			managedCamera.clearFlags = CameraClearFlags.Nothing;
 			managedCamera.depth = ca.depth;
-			// Renders only layer 13.
-			managedCamera.cullingMask = 1 << 13;
+			managedCamera.cullingMask = 1 << (int)EGameLayer.Player_UI;
             managedCamera.fieldOfView = 15f;
             managedCamera.nearClipPlane = camLevel.Level.x;
             managedCamera.farClipPlane = camLevel.Level.y;
